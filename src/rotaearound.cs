@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class rotaearound : MonoBehaviour
+{
+
+    public GameObject bus;
+    void Start()
+    {
+
+    }
+}
