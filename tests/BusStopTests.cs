@@ -1,0 +1,53 @@
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class BusStopTests
+{
+    public BusStopTests()
+    {
+        Engine.Clear();
+        PlayerPrefs.DeleteAll();
+    }
+
+    [Fact]
+    public void BusParksTakesThreePassengersAndDrivesOn()
+    {
+        PlayerPrefs.SetInt("SelectedBus", 2);
+        BusStopScene scene = new BusStopScene();
+        Engine.Frame(1 / 30f);
+        scene.stop.gameObject.SendMessage("OnTriggerEnter", scene.bus.GetComponent<Collider>());
+        Engine.Frame(0.5f);
+        Assert.Equal(0.5f, scene.parkingImage.fillAmount, 3);
+        BusStopScene.PlayUntil(() => scene.parkingCamera.activeSelf, 2);
+        Assert.Equal(new Vector3(10, 0, 20), scene.bus.transform.position);
+        Assert.True(scene.bus.GetComponent<Rigidbody>().isKinematic);
+        Assert.False(scene.mainCamera.activeSelf);
+        Assert.True(scene.doorButton.activeSelf);
+        Assert.False(scene.marker.activeSelf);
+
+        scene.stop.DoorOpenButtonClicked();
+        Assert.True(scene.door.GetBool("open"));
+        Assert.False(scene.doorButton.activeSelf);
+        foreach (GameObject passenger in scene.passengers)
+        {
+            Assert.True(passenger.GetComponent<SWS.splineMove>().enabled);
+            Assert.True(passenger.GetComponent<Animator>().GetBool("walk"));
+            scene.endPosition.SendMessage("OnTriggerEnter", passenger.GetComponent<Collider>());
+            Assert.False(passenger.activeSelf);
+        }
+        Assert.Equal(3, ParkingPositionScript.PassengerCount);
+        Engine.Frame(1 / 30f);
+        Assert.True(scene.door.GetBool("close"));
+
+        BusStopScene.PlayUntil(() => scene.mainCamera.activeSelf, 2.9f);
+        Assert.False(scene.mainCamera.activeSelf);
+        BusStopScene.PlayUntil(() => scene.mainCamera.activeSelf, 0.2f);
+        Assert.True(scene.mainCamera.activeSelf);
+        Assert.False(scene.parkingCamera.activeSelf);
+        Assert.False(scene.bus.GetComponent<Rigidbody>().isKinematic);
+        Assert.True(scene.finalPositions[1].activeSelf);
+        Assert.Null(GameObject.Find("BusStop"));
+    }
+}
