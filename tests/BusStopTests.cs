@@ -21,7 +21,7 @@ public class BusStopTests
         Engine.Frame(0.5f);
         Assert.Equal(0.5f, scene.parkingImage.fillAmount, 3);
         BusStopScene.PlayUntil(() => scene.parkingCamera.activeSelf, 2);
-        Assert.Equal(new Vector3(10, 0, 20), scene.bus.transform.position);
+        Assert.Equal(new Vector3(10, 1, 20), scene.bus.transform.position);
         Assert.True(scene.bus.GetComponent<Rigidbody>().isKinematic);
         Assert.False(scene.mainCamera.activeSelf);
         Assert.True(scene.doorButton.activeSelf);

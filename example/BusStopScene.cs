@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-/// <summary>The bus-stop scene, joined as the level would join it.</summary>
+/// <summary>The bus-stop scene, joined as the level would join it: the start plays it, and so do the tests.</summary>
 public class BusStopScene
 {
     public GameObject bus = new GameObject("Bus") { tag = "Player" };
@@ -18,6 +18,7 @@ public class BusStopScene
 
     public BusStopScene()
     {
+        bus.transform.position = new Vector3(0, 1, 0);
         bus.AddComponent<Collider>();
         bus.AddComponent<Rigidbody>();
         parkingCamera.SetActive(false);
