@@ -25,8 +25,7 @@ namespace UnityEngine
         {
             Time.deltaTime = seconds * Time.timeScale;
             Time.time += Time.deltaTime;
-            List<MonoBehaviour> running = scene.Where(g => g.activeInHierarchy)
-                .SelectMany(g => g.components).OfType<MonoBehaviour>().Where(b => b.enabled).ToList();
+            List<MonoBehaviour> running = ActiveComponents().OfType<MonoBehaviour>().Where(b => b.enabled).ToList();
             foreach (MonoBehaviour behaviour in running.Where(b => !b.started))
             {
                 behaviour.started = true;
@@ -44,6 +43,12 @@ namespace UnityEngine
                     due.behaviour.Call(due.method);
                 }
             }
+        }
+
+        /// <summary>The components of the active objects, in creation order.</summary>
+        internal static IEnumerable<Component> ActiveComponents()
+        {
+            return scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components);
         }
 
         /// <summary>Empties the scene and the pending Invokes and sets Time back: a new scene.</summary>

@@ -25,8 +25,7 @@ namespace UnityEngine
 
         public static T FindObjectOfType<T>()
         {
-            return Engine.scene.Where(g => g.activeInHierarchy)
-                .SelectMany(g => g.components).OfType<T>().FirstOrDefault();
+            return Engine.ActiveComponents().OfType<T>().FirstOrDefault();
         }
     }
 
