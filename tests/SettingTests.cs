@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnitySampleAssets.Effects;
 using Xunit;
 
 public class SettingTests : SceneTest
@@ -59,8 +60,10 @@ public class SettingTests : SceneTest
         PauseMenuScript pause = Join<PauseMenuScript>();
         SettingScript settings = Join<SettingScript>();
         settings.strtbttn = pause.strtbttn;
+        Join<scriptcrash>();
         Engine.Frame(1 / 30f);
         settings.settingbttn();
+        Engine.Frame(1 / 30f);
         Assert.False(gameplay.buttons[0].activeSelf);
         Assert.True(settings.setting.activeSelf);
         Assert.Equal(0, Time.timeScale);

@@ -7,8 +7,8 @@ namespace UnitySampleAssets.Effects
 
         public Transform[] childs;
         /// <summary>
-        /// Static, so it is shared by every crash object. Each active instance writes
-        /// Time.timeScale every frame, which replaces any value set elsewhere by the next Update.
+        /// Static, so it is shared by every crash object. While it is set, each active instance
+        /// writes a time scale of 0.3 every frame; time() sets it back to 1 once.
         /// </summary>
         public static bool slowTimeMode = false;
         public float slowTime = 0.3f;
@@ -26,10 +26,6 @@ namespace UnitySampleAssets.Effects
             if (slowTimeMode)
             {
                 Time.timeScale = 0.3f;
-            }
-            else
-            {
-                Time.timeScale = 1f;
             }
         }
         void OnCollisionEnter(Collision other)
@@ -59,6 +55,7 @@ namespace UnitySampleAssets.Effects
         public void time()
         {
             slowTimeMode = false;
+            Time.timeScale = 1f;
         }
     }
 }
