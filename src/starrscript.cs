@@ -18,8 +18,8 @@ public class starrscript : MonoBehaviour
     void Update()
     {
         times -= Time.deltaTime;
-        // The int cast truncates toward zero, so 2.9 shows "2". The text reads "0" for every frame
-        // with times between -1 and 1, and the block below runs on each of those frames.
+        // The int cast truncates toward zero, so 2.9 shows "2". The text first reads "0" when times
+        // drops below 1; the block below then runs once and switches this countdown off.
         stratt.text = ToMinuteSeconds(times);
 
         // s3, s2 and s1 are switched on in turn, and nothing here switches them off.
@@ -45,6 +45,7 @@ public class starrscript : MonoBehaviour
             GameObject.FindGameObjectWithTag("Fire").GetComponent<Rigidbody>().isKinematic = false;
             FindObjectOfType<GameplayScript>().ShowGameButtons();
             Invoke("goo", 1.8f);
+            enabled = false;
         }
 
     }

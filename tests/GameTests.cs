@@ -35,8 +35,11 @@ public class GameTests : SceneTest
         Assert.True(countdown.go.activeSelf);
         Assert.False(fire.GetComponent<Rigidbody>().isKinematic);
         Assert.True(gameplay.buttons[0].activeSelf);
-        Play(4);
+        Play(1.9f);
         Assert.False(countdown.go.activeSelf);
+        gameplay.HideGameButtons();
+        Play(60);
+        Assert.False(countdown.go.activeSelf || gameplay.buttons[0].activeSelf);
     }
 
     [Fact]
