@@ -151,7 +151,7 @@ public class SettingScript : MonoBehaviour
 
     /// <summary>
     /// Rain and snow share the cloud skybox and swap the main lights for the spotlight. Sunny
-    /// leaves the skybox and lights as day or night left them.
+    /// restores the skybox and lights of the saved day or night choice.
     /// </summary>
     public void Rainclick()
     {
@@ -202,6 +202,14 @@ public class SettingScript : MonoBehaviour
         chksunny.SetActive(true);
         chkrain.SetActive(false);
         chksnow.SetActive(false);
+        if (PlayerPrefs.GetInt("daynight") == 1)
+        {
+            dayclick();
+        }
+        else
+        {
+            nightclick();
+        }
 
         foreach (var rains in rain)
         {

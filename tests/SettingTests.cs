@@ -34,6 +34,10 @@ public class SettingTests : SceneTest
         Assert.True(settings.rain[0].activeSelf);
         Assert.False(settings.snow[0].activeSelf);
         Assert.Equal(new[] { 2, 1 }, new[] { PlayerPrefs.GetInt("Controls"), PlayerPrefs.GetInt("weather") });
+        settings.Sunnyclick();
+        Assert.Equal("day", RenderSettings.skybox.name);
+        Assert.True(settings.Lights.activeSelf);
+        Assert.False(settings.spotliht.activeSelf || settings.rain[0].activeSelf);
     }
 
     [Fact]
