@@ -128,7 +128,6 @@ public class SettingScript : MonoBehaviour
         PlayerPrefs.SetInt("daynight", 1);
         chkday.SetActive(true);
         chknight.SetActive(false);
-        Material skyy = RenderSettings.skybox;
         // Resources.Load finds the material by name under a Resources folder. The "as" cast yields
         // null if the asset is not a Material.
         Material daylight = Resources.Load("day", typeof(Material)) as Material;
@@ -141,7 +140,6 @@ public class SettingScript : MonoBehaviour
         PlayerPrefs.SetInt("daynight", 2);
         chknight.SetActive(true);
         chkday.SetActive(false);
-        Material skyy2 = RenderSettings.skybox;
         Material nightlight = Resources.Load("night", typeof(Material)) as Material;
         RenderSettings.skybox = nightlight;
         Lights.SetActive(false);
@@ -159,7 +157,6 @@ public class SettingScript : MonoBehaviour
         chkrain.SetActive(true);
         chksnow.SetActive(false);
         chksunny.SetActive(false);
-        Material sky3 = RenderSettings.skybox;
         Material cloudy = Resources.Load("cloud", typeof(Material)) as Material;
         RenderSettings.skybox = cloudy;
         Lights.SetActive(false);
@@ -183,7 +180,6 @@ public class SettingScript : MonoBehaviour
         chksunny.SetActive(false);
         Lights.SetActive(false);
         spotliht.SetActive(true);
-        Material sky4 = RenderSettings.skybox;
         Material cloudy = Resources.Load("cloud", typeof(Material)) as Material;
         RenderSettings.skybox = cloudy;
         foreach (var rains in rain)

@@ -51,7 +51,6 @@ public class starrscript : MonoBehaviour
     }
     private string ToMinuteSeconds(float time)
     {
-        int minute = (int)time / 60;
         int second = (int)time % 60;
 
         if (second < 10)
