@@ -8,7 +8,7 @@ namespace UnitySampleAssets.Effects
         public Transform[] childs;
         /// <summary>
         /// Static, so it is shared by every crash object. While it is set, each active instance
-        /// writes a time scale of 0.3 every frame; time() sets it back to 1 once.
+        /// writes its slowTime as the time scale every frame; time() sets it back to 1 once.
         /// </summary>
         public static bool slowTimeMode = false;
         public float slowTime = 0.3f;
@@ -25,7 +25,7 @@ namespace UnitySampleAssets.Effects
         {
             if (slowTimeMode)
             {
-                Time.timeScale = 0.3f;
+                Time.timeScale = slowTime;
             }
         }
         void OnCollisionEnter(Collision other)
