@@ -75,8 +75,8 @@ public class SettingScript : MonoBehaviour
 
         // Sound is off unless it was saved as 1. This block must follow the day or night block, or
         // the ambient sound enabled there would stay on.
-        int soundss = PlayerPrefs.GetInt("sound");
-        if (soundss == 1)
+        int soundoption = PlayerPrefs.GetInt("sound");
+        if (soundoption == 1)
         {
             foreach (var s in sound)
             {
