@@ -1,5 +1,8 @@
 using UnityEngine;
 
+/// <summary>
+/// Assigns textures to shared materials and shows only the main menu at scene start.
+/// </summary>
 public class SceneManagetScriptLB : MonoBehaviour {
     public GameObject levelSelection;
     public GameObject BusSelection;
@@ -16,9 +19,6 @@ public class SceneManagetScriptLB : MonoBehaviour {
     public Material materialrock1;
     public Material materialroad;
     
-    /// <summary>
-    /// Assigns textures to shared materials and shows only the main menu at scene start.
-    /// </summary>
     void Awake()
     {
       
